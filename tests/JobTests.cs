@@ -13,7 +13,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Jump() => Assert.Equal("20 40 40 40 40 60", Run("m\n\nm\ng\nm\n\n", 0));
+    public void Jump() => Assert.Equal("0 20 20 20 20 40", Run("m\n\nm\ng\nm\n\n", 0));
 
     [Fact]
     public void Turn() => Assert.Equal("2 4 2", Run("a\na\nd\n", 1));
@@ -21,7 +21,7 @@ public class JobTests
     [Fact]
     public void StandUp() {
         Assert.Equal("2 2 0", Run("a\ns\n\n", 1));
-        Assert.EndsWith("20 40", Run("s" + new string('\n', 27), 0));
+        Assert.EndsWith("0 20", Run("s" + new string('\n', 27), 0));
     }
 
     [Fact]

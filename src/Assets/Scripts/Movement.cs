@@ -8,7 +8,7 @@ public class Movement : MonoBehaviour
     private Rigidbody rb;
     private bool isGrounded = true;
     private bool resetButtonPressed = false;
-    private bool canJump = true;
+    private bool canJump = false;
     private float jumpDelay = 0.5f;
 
     // Start is called before the first frame update
