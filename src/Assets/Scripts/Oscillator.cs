@@ -20,9 +20,9 @@ public class Oscillator : MonoBehaviour
     }
 
     private void OscillateObject() {
-        float cycles = Mathf.Sin(Time.time / period * (Mathf.PI * 2));
+        float sineWave = Mathf.Sin(Time.time / period * (Mathf.PI * 2));
         // Between 0 - 1.
-        movementFactor = (cycles + 1) / 2;
+        movementFactor = (sineWave + 1) / 2;
         Vector3 offset = movementVector * movementFactor;
         transform.position = startingPosition + offset;
     }
